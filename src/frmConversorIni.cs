@@ -76,9 +76,7 @@ namespace WindowsFormsApplication1
                 DateTime creationTime = Directory.GetCreationTime(this.ender1);
                 File.Delete(this.ender2);
                 TextWriter writer = File.AppendText(this.ender1);
-                // WriteLine adds a line break after the text, so each save ends the file with one
-                // more.
-                writer.WriteLine(this.txtConversor.Text);
+                writer.Write(this.txtConversor.Text);
                 writer.Close();
                 File.SetCreationTime(this.ender1, creationTime);
                 File.SetLastWriteTime(this.ender1, DateTime.Now);
