@@ -26,9 +26,8 @@ namespace WindowsFormsApplication1
         private RadioButton rdbColor;
         private RadioButton rdbMono;
         /// <summary>
-        /// 9 means no printer call has been made yet, and the handlers read it as "no image
-        /// chosen". Only call results overwrite it later, so after the first call the check rests
-        /// on verd.
+        /// 9 means no printer call has been made by this click, and the handlers read it as "no
+        /// image chosen". Each handler sets it back to 9 before its calls.
         /// </summary>
         private int ret = 9;
         /// <summary>
@@ -48,6 +47,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void btnimprimir_Click(object sender, EventArgs e)
         {
+            this.ret = 9;
             if (this.verd && this.rdbMono.Checked)
             {
                 this.ret = SI300.SI300_iImprimirTexto(this.ender + "<sl>3</sl><gui></gui>", 0);
@@ -60,7 +60,7 @@ namespace WindowsFormsApplication1
                     this.ret = SI300.SI300_iImprimirTexto("<sl>3</sl><gui></gui>", 0);
                 }
             }
-            // AnalisaErro still runs after this message, with whatever ret holds.
+            // AnalisaErro still runs after this message, with ret at 9.
             if ((this.ret == 9) || !this.verd)
             {
                 MessageBox.Show("Selecione uma imagem", "Resposta do Sistema", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -71,12 +71,18 @@ namespace WindowsFormsApplication1
         private void btnLimpar_Click(object sender, EventArgs e)
         {
             // The path fields keep the old file, but clearing verd stops them from being used.
+            Image imagem = this.ptbImagem.Image;
             this.ptbImagem.Image = this.ptbImagem.InitialImage;
+            if (imagem != this.ptbImagem.InitialImage)
+            {
+                imagem.Dispose();
+            }
             this.verd = false;
         }
 
         private void btnLoadMemo_Click(object sender, EventArgs e)
         {
+            this.ret = 9;
             if (this.verd && this.rdbMono.Checked)
             {
                 // The second argument is 1 for monochrome and 0 for grey tones.
@@ -111,8 +117,14 @@ namespace WindowsFormsApplication1
             dialog.Filter = "bmp files (*.bmp)|*.bmp";
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                // A Bitmap built from a file keeps that file locked while the bitmap is alive.
+                // A Bitmap built from a file keeps that file locked while the bitmap is alive, so
+                // the one it replaces is disposed.
+                Image imagem = this.ptbImagem.Image;
                 this.ptbImagem.Image = new Bitmap(dialog.FileName);
+                if (imagem != this.ptbImagem.InitialImage)
+                {
+                    imagem.Dispose();
+                }
                 this.ptbImagem.SizeMode = PictureBoxSizeMode.CenterImage;
                 // ender feeds the text-markup route. ender1 holds the plain path for the image and
                 // memory calls.
