@@ -111,9 +111,8 @@ namespace WindowsFormsApplication1
 
         private void btnProcurar_Click(object sender, EventArgs e)
         {
-            string currentDirectory = Directory.GetCurrentDirectory();
             OpenFileDialog dialog = new OpenFileDialog();
-            dialog.InitialDirectory = currentDirectory;
+            dialog.InitialDirectory = Directory.GetCurrentDirectory();
             dialog.Filter = "bmp files (*.bmp)|*.bmp";
             if (dialog.ShowDialog() == DialogResult.OK)
             {
