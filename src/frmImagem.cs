@@ -33,7 +33,7 @@ namespace WindowsFormsApplication1
         /// <summary>
         /// True once a bitmap has been chosen. Limpar clears it.
         /// </summary>
-        private bool verd;
+        private bool imagemSelecionada;
 
         // Methods
         public frmImagem()
@@ -48,11 +48,11 @@ namespace WindowsFormsApplication1
         private void btnimprimir_Click(object sender, EventArgs e)
         {
             this.ret = 9;
-            if (this.verd && this.rdbMono.Checked)
+            if (this.imagemSelecionada && this.rdbMono.Checked)
             {
                 this.ret = SI300.SI300_iImprimirTexto(this.ender + "<sl>3</sl><gui></gui>", 0);
             }
-            if (this.verd && this.rdbColor.Checked)
+            if (this.imagemSelecionada && this.rdbColor.Checked)
             {
                 this.ret = SI300.SI300_iImprimirImagem(this.ender1);
                 if (this.ret == 1)
@@ -61,7 +61,7 @@ namespace WindowsFormsApplication1
                 }
             }
             // AnalisaErro still runs after this message, with ret at 9.
-            if ((this.ret == 9) || !this.verd)
+            if ((this.ret == 9) || !this.imagemSelecionada)
             {
                 MessageBox.Show("Selecione uma imagem", "Resposta do Sistema", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -70,29 +70,30 @@ namespace WindowsFormsApplication1
 
         private void btnLimpar_Click(object sender, EventArgs e)
         {
-            // The path fields keep the old file, but clearing verd stops them from being used.
+            // The path fields keep the old file, but clearing imagemSelecionada stops them from being
+            // used.
             Image imagem = this.ptbImagem.Image;
             this.ptbImagem.Image = this.ptbImagem.InitialImage;
             if (imagem != this.ptbImagem.InitialImage)
             {
                 imagem.Dispose();
             }
-            this.verd = false;
+            this.imagemSelecionada = false;
         }
 
         private void btnLoadMemo_Click(object sender, EventArgs e)
         {
             this.ret = 9;
-            if (this.verd && this.rdbMono.Checked)
+            if (this.imagemSelecionada && this.rdbMono.Checked)
             {
                 // The second argument is 1 for monochrome and 0 for grey tones.
                 this.ret = SI300.SI300_iCarregarBMPMemoria(this.ender1, 1);
             }
-            if (this.verd && this.rdbColor.Checked)
+            if (this.imagemSelecionada && this.rdbColor.Checked)
             {
                 this.ret = SI300.SI300_iCarregarBMPMemoria(this.ender1, 0);
             }
-            if ((this.ret == 9) || !this.verd)
+            if ((this.ret == 9) || !this.imagemSelecionada)
             {
                 MessageBox.Show("Selecione uma imagem", "Resposta do Sistema", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -100,8 +101,8 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// verd is not checked here. This prints whatever the printer memory holds, whatever image
-        /// is selected now.
+        /// imagemSelecionada is not checked here. This prints whatever the printer memory holds,
+        /// whatever image is selected now.
         /// </summary>
         private void btnPrintMemo_Click(object sender, EventArgs e)
         {
@@ -129,7 +130,7 @@ namespace WindowsFormsApplication1
                 // memory calls.
                 this.ender = "<ibmp>" + dialog.FileName + "</ibmp>";
                 this.ender1 = dialog.FileName;
-                this.verd = true;
+                this.imagemSelecionada = true;
             }
         }
 
