@@ -18,8 +18,8 @@ namespace WindowsFormsApplication1
         private Button btnProcurar;
         private Button btnVoltar;
         private IContainer components;
+        private string enderIbmp;
         private string ender;
-        private string ender1;
         private GroupBox groupBox1;
         private OpenFileDialog openFileDialog1;
         private PictureBox ptbImagem;
@@ -50,11 +50,11 @@ namespace WindowsFormsApplication1
             this.ret = 9;
             if (this.imagemSelecionada && this.rdbMono.Checked)
             {
-                this.ret = SI300.SI300_iImprimirTexto(this.ender + "<sl>3</sl><gui></gui>", 0);
+                this.ret = SI300.SI300_iImprimirTexto(this.enderIbmp + "<sl>3</sl><gui></gui>", 0);
             }
             if (this.imagemSelecionada && this.rdbColor.Checked)
             {
-                this.ret = SI300.SI300_iImprimirImagem(this.ender1);
+                this.ret = SI300.SI300_iImprimirImagem(this.ender);
                 if (this.ret == 1)
                 {
                     this.ret = SI300.SI300_iImprimirTexto("<sl>3</sl><gui></gui>", 0);
@@ -87,11 +87,11 @@ namespace WindowsFormsApplication1
             if (this.imagemSelecionada && this.rdbMono.Checked)
             {
                 // The second argument is 1 for monochrome and 0 for grey tones.
-                this.ret = SI300.SI300_iCarregarBMPMemoria(this.ender1, 1);
+                this.ret = SI300.SI300_iCarregarBMPMemoria(this.ender, 1);
             }
             if (this.imagemSelecionada && this.rdbColor.Checked)
             {
-                this.ret = SI300.SI300_iCarregarBMPMemoria(this.ender1, 0);
+                this.ret = SI300.SI300_iCarregarBMPMemoria(this.ender, 0);
             }
             if ((this.ret == 9) || !this.imagemSelecionada)
             {
@@ -126,10 +126,10 @@ namespace WindowsFormsApplication1
                     imagem.Dispose();
                 }
                 this.ptbImagem.SizeMode = PictureBoxSizeMode.CenterImage;
-                // ender feeds the text-markup route. ender1 holds the plain path for the image and
-                // memory calls.
-                this.ender = "<ibmp>" + dialog.FileName + "</ibmp>";
-                this.ender1 = dialog.FileName;
+                // enderIbmp feeds the text-markup route. ender holds the plain path for the image
+                // and memory calls.
+                this.enderIbmp = "<ibmp>" + dialog.FileName + "</ibmp>";
+                this.ender = dialog.FileName;
                 this.imagemSelecionada = true;
             }
         }
