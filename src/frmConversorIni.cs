@@ -14,8 +14,7 @@ namespace WindowsFormsApplication1
         private Button btnSalvar;
         private Button btnVoltar;
         private IContainer components;
-        private string ender1;
-        private string ender2;
+        private string ender;
         private bool hab;
         private OpenFileDialog openFileDialog1;
         private SaveFileDialog saveFileDialog1;
@@ -40,8 +39,7 @@ namespace WindowsFormsApplication1
             dialog.CheckPathExists = false;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                this.ender1 = dialog.FileName;
-                this.ender2 = dialog.FileName;
+                this.ender = dialog.FileName;
                 // The whole file is read at once and the reader closed, so the file is not held
                 // open while it is edited.
                 StreamReader reader = new StreamReader(dialog.FileName);
@@ -73,13 +71,13 @@ namespace WindowsFormsApplication1
             {
                 // Read before the delete, because the recreated file would otherwise get a fresh
                 // creation time.
-                DateTime creationTime = Directory.GetCreationTime(this.ender1);
-                File.Delete(this.ender2);
-                TextWriter writer = File.AppendText(this.ender1);
+                DateTime creationTime = Directory.GetCreationTime(this.ender);
+                File.Delete(this.ender);
+                TextWriter writer = File.AppendText(this.ender);
                 writer.Write(this.txtConversor.Text);
                 writer.Close();
-                File.SetCreationTime(this.ender1, creationTime);
-                File.SetLastWriteTime(this.ender1, DateTime.Now);
+                File.SetCreationTime(this.ender, creationTime);
+                File.SetLastWriteTime(this.ender, DateTime.Now);
                 MessageBox.Show("Arquivo Salvo com Sucesso !", "Resposta do Sistema", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 DialogResult result = MessageBox.Show("Para que as alterações tenha efeito reinicie o Aplicativo! \nDeseja Fechar o Aplicativo ?", "Resposta do Sistema", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 if (result == DialogResult.Yes)
